@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using PdfSharp.Drawing;
 
@@ -68,14 +69,14 @@ namespace 发票批量打印
             try
             {
                 // 第一优先：阿里巴巴普惠体
-                return new Font(AlibabaSansName, size, style);
+                return CreateInstalledFont(AlibabaSansName, size, style);
             }
             catch
             {
                 try
                 {
                     // 备选：Alibaba Sans（备选名称）
-                    return new Font(AlibabaSansAlternateName, size, style);
+                    return CreateInstalledFont(AlibabaSansAlternateName, size, style);
                 }
                 catch
                 {
@@ -84,7 +85,7 @@ namespace 发票批量打印
                     try
                     {
                         // 备选：Microsoft YaHei
-                        return new Font(DefaultFontName, size, style);
+                        return CreateInstalledFont(DefaultFontName, size, style);
                     }
                     catch
                     {
@@ -93,6 +94,21 @@ namespace 发票批量打印
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 创建字体；字体未安装时抛出异常（Font 构造函数会静默换成默认字体，不抛异常）
+        /// </summary>
+        private static Font CreateInstalledFont(string familyName, float size, FontStyle style)
+        {
+            var font = new Font(familyName, size, style);
+            // 比较英文名称：Font.Name 按界面语言返回本地化名称（如“微软雅黑”）
+            if (!string.Equals(font.FontFamily.GetName(1033), familyName, StringComparison.OrdinalIgnoreCase))
+            {
+                font.Dispose();
+                throw new ArgumentException("字体未安装：" + familyName);
+            }
+            return font;
         }
 
         /// <summary>

@@ -60,6 +60,19 @@ namespace 发票批量打印.Tests
             }
         }
 
+        // Alibaba Sans and Microsoft YaHei are missing here, and fonts-liberation serves Arial as Liberation Sans.
+        [Fact]
+        public void GetUIFontPassesOverSubstitutedFamiliesToArial()
+        {
+            using (Font arial = new Font("Arial", 12))
+            using (Font substitute = new Font(FontHelper.AlibabaSansName, 12))
+            using (Font font = FontHelper.GetUIFont(12))
+            {
+                Assert.NotEqual(substitute.Name, arial.Name);
+                Assert.Equal(arial.Name, font.Name);
+            }
+        }
+
         [Fact]
         public void GetRecommendedFontsIsOrderedAndNewOnEachCall()
         {
